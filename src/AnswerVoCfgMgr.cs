@@ -1,0 +1,3 @@
+public class AnswerVoCfgMgr : SolsaVia.CCfg1KeyMgrTemplate<AnswerVoCfgMgr, int, AnswerVo>
+{
+}

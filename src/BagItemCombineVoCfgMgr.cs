@@ -1,0 +1,3 @@
+public class BagItemCombineVoCfgMgr : SolsaVia.CCfg1KeyMgrTemplate<BagItemCombineVoCfgMgr, int, BagItemCombineVo>
+{
+}

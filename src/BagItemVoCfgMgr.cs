@@ -1,0 +1,3 @@
+public class BagItemVoCfgMgr : SolsaVia.CCfg1KeyMgrTemplate<BagItemVoCfgMgr, int, BagItemVo>
+{
+}

@@ -1,0 +1,3 @@
+public class TipVoCfgMgr : SolsaVia.CCfg1KeyMgrTemplate<TipVoCfgMgr, int, TipVo>
+{
+}
