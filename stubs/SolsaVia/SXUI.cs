@@ -156,13 +156,14 @@ namespace SolsaVia
             }
         }
 
+        /// <summary>destoryed() runs even when a scene load has already destroyed the view.</summary>
         public override void Destory()
         {
             if (m_view != null)
             {
                 UnityEngine.Object.Destroy(m_view.gameObject);
-                destoryed();
             }
+            destoryed();
         }
 
         protected virtual void created()
