@@ -50,12 +50,7 @@ public static class Mathf
     public static int CeilToInt(float f) => (int)Math.Ceiling(f);
     public static int RoundToInt(float f) => (int)Math.Round(f);
     public static float Clamp(float value, float min, float max) => Math.Max(min, Math.Min(max, value));
-    public static int Clamp(int value, int min, int max) => Math.Max(min, Math.Min(max, value));
     public static float Clamp01(float value) => Clamp(value, 0f, 1f);
-    public static float Min(float a, float b) => Math.Min(a, b);
-    public static int Min(int a, int b) => Math.Min(a, b);
-    public static float Max(float a, float b) => Math.Max(a, b);
-    public static int Max(int a, int b) => Math.Max(a, b);
 }
 
 public static class Time
@@ -69,7 +64,7 @@ public static class Debug
     public static void Log(object message) => Console.WriteLine(message?.ToString() ?? "Null");
 }
 
-public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32 }
+public enum KeyCode { None = 0, Escape = 27 }
 
 public static class Input
 {
@@ -77,7 +72,7 @@ public static class Input
     public static bool GetKeyDown(KeyCode key) => Host.keysDown.Contains(key);
 }
 
-public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, Android, LinuxPlayer }
+public enum RuntimePlatform { OSXPlayer, WindowsPlayer, Android, LinuxPlayer }
 
 public enum SystemLanguage { Chinese, English, ChineseSimplified, ChineseTraditional }
 
@@ -144,12 +139,10 @@ public static class Resources
             return (T)hit;
         var dir = Path.GetDirectoryName(Path.Combine(AppContext.BaseDirectory, "Resources", path));
         var file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").Min(StringComparer.Ordinal) : null;
-        if (file == null || type.IsAbstract)
+        if (file == null || type.IsAbstract || type == typeof(GameObject) || type.IsSubclassOf(typeof(Component)))
             return null;
-        var blank = type == typeof(GameObject) || type.IsSubclassOf(typeof(Component)) ? Host.NewAsset(null, null) : null;
         var obj = type == typeof(TextAsset) ? new TextAsset(File.ReadAllText(file), File.ReadAllBytes(file))
-            : blank == null ? (Object)Activator.CreateInstance(type, true)
-            : type == typeof(GameObject) ? blank : blank.GetComponent(type) ?? blank.AddComponent(type);
+            : (Object)Activator.CreateInstance(type, true);
         obj.name = Path.GetFileName(path);
         return (T)(Host.loaded[(path, type)] = obj);
     }
@@ -186,5 +179,4 @@ public class AudioSource : Behaviour
 
     public void Play() => isPlaying = true;
     public void Stop() => isPlaying = false;
-    public void PlayOneShot(AudioClip clip) { }
 }
