@@ -103,14 +103,13 @@ public static class Host
 
     static bool Runs(Behaviour b) => !b.destroyed && b.enabled && b.gameObject.Live;
 
-    // Calls a parameterless method by name, any access; an IEnumerator result runs as a coroutine.
+    // Calls a parameterless method by name, any access.
     static void Call(Component target, string name)
     {
         MethodInfo m = null;
         for (var t = target.GetType(); m == null && t != null; t = t.BaseType)
             m = t.GetMethod(name, Declared, null, Type.EmptyTypes, null);
-        if (m?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null) is IEnumerator steps && target is MonoBehaviour mb)
-            Start(mb, steps);
+        m?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
     }
 
     internal static void Awake(Component c)
@@ -173,7 +172,6 @@ public static class Host
     {
         if (r.owner.destroyed || !r.steps.MoveNext())
         {
-            r.done = true;
             routines.Remove(r);
             return;
         }
@@ -181,13 +179,12 @@ public static class Host
         r.end = y is WaitForEndOfFrame;
         r.frame = frame + (r.end && !endPhase ? 0 : 1);
         r.until = y is WaitForSeconds w ? Time.time + w.seconds : float.MinValue;
-        r.waitFor = y as Coroutine;
     }
 
     static void Resume()
     {
         foreach (var r in routines.ToArray())
-            if (r.owner.destroyed || r.end == endPhase && frame >= r.frame && Time.time >= r.until && (r.waitFor?.done ?? true))
+            if (r.owner.destroyed || r.end == endPhase && frame >= r.frame && Time.time >= r.until)
                 Step(r);
     }
 

@@ -112,9 +112,8 @@ public sealed class Coroutine
 {
     internal MonoBehaviour owner;
     internal IEnumerator steps;
-    internal Coroutine waitFor;
     internal int frame;
-    internal bool end, done;
+    internal bool end;
     internal float until;
 }
 
