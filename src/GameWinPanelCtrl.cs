@@ -54,7 +54,7 @@ public class GameWinPanelCtrl : SolsaVia.SXUICtrlTemplate<GameWinPanel>
     private void onClickNext()
     {
         // Each guide panel's flag is set before the panel is shown, so each guide appears once.
-        if (SolsaVia.SXSingleton<LevelManager>.SP.CurLevelVo.ID == "s1" && !SolsaVia.SXSingleton<EXUserDataManager>.SP.Islevel1 && !SolsaVia.SXSingleton<EXUserDataManager>.SP.Islevel2)
+        if (SolsaVia.SXSingleton<LevelManager>.SP.CurLevelVo.ID == "s1" && !SolsaVia.SXSingleton<EXUserDataManager>.SP.Islevel2)
         {
             SolsaVia.SXSingleton<EXUserDataManager>.SP.Islevel2 = true;
             SolsaVia.SXEventManager.SP.ExecuteEvent(SolsaVia.SXUIEvent.UIShow, WordGameUIConfig.Level2Panel);

@@ -106,9 +106,12 @@ public class NumStageItem : StageItem, IPointerClickHandler
             case 0: m_NumTxt.color = m_DisableColor; break;
             default: m_NumTxt.color = m_NormaledColor; break;
         }
-        // Any change to the lock state also hides the selection image, even when the item stays
-        // selected.
+        // A locked item shows no selection; an unlocked one shows its select state again.
         m_SelectedImg.enabled = false;
+        if (m_lockType != 0)
+        {
+            updateSelected();
+        }
     }
 
     private void updateSelected()

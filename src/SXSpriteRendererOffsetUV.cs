@@ -15,11 +15,16 @@ public class SXSpriteRendererOffsetUV : MonoBehaviour
 
     /// <summary>
     /// Reading .material gives this renderer its own material instance, so scrolling here does not
-    /// move other objects that share the asset.
+    /// move other objects that share the asset. OnDestroy destroys that instance.
     /// </summary>
     void Awake()
     {
         m_Material = GetComponent<Renderer>().material;
+    }
+
+    void OnDestroy()
+    {
+        Destroy(m_Material);
     }
 
     void Update()

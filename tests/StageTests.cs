@@ -34,11 +34,14 @@ public class StageTests : GameTest
         Assert.NotNull(Find<GameUI>());
     }
 
-    [Fact]
-    public void LevelWon_ClearsLevelAndShowsWinPanel_NextShowsGuidesThenEntersNextLevel()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void LevelWon_ClearsLevelAndShowsWinPanel_NextShowsGuidesThenEntersNextLevel(bool sawLevel1Guide)
     {
         WatchAds();
         StartGame();
+        UserData.Islevel1 = sawLevel1Guide;
         LoadLevel("s1");
         Send(EXEvent.LevelOver, true);
         Assert.Equal(2, UserData.GetLevelData("s1").Type);

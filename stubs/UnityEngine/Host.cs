@@ -131,19 +131,31 @@ public static class Host
             Wake(child.gameObject);
     }
 
+    static void OnDestroy(Component c)
+    {
+        if (c.awoken)
+            Call(c, "OnDestroy");
+    }
+
     internal static void Destroy(Object obj)
     {
         if (obj is null || obj.destroyed || obj is Transform)
             return;
         obj.destroyed = true;
         if (obj is Component c)
+        {
             c.gameObject.comps.Remove(c);
+            OnDestroy(c);
+        }
         if (obj is not GameObject g)
             return;
         foreach (var child in g.transform.children.ToArray())
             Destroy(child.gameObject);
         foreach (var comp in g.comps)
+        {
             comp.destroyed = true;
+            OnDestroy(comp);
+        }
         g.transform.parent?.children.Remove(g.transform);
         objects.Remove(g);
     }
