@@ -35,7 +35,7 @@ public class AchievementScene : MonoBehaviour
         int l = vos.Count;
         // Example: 30 achievements with 12 per page gives 3 pages, and the last page holds 6
         // items.
-        int pn = Mathf.CeilToInt((float)l / (float)m_Num);
+        int pn = Mathf.CeilToInt((float)l / m_Num);
         m_Items = new List<AchievementItem>(l);
 
         int index = 0;

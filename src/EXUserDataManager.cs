@@ -93,9 +93,8 @@ public class EXUserDataManager : SXSingleton<EXUserDataManager>
             // The ".solsavia" suffix is added to every save name, including the default one.
             m_DataName = dataName + ".solsavia";
         }
-        string teId = UnityEngine.Application.identifier;
         // The save store is set up with the app identifier before any read or write.
-        SolsaVia.SXSaveData.SP.Init(teId);
+        SolsaVia.SXSaveData.SP.Init(UnityEngine.Application.identifier);
         if (SXSaveData.SP.isExists(m_DataName))
         {
             createUserData();

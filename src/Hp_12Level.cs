@@ -34,11 +34,11 @@ public class Hp_12Level : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides the bar and refills it to 65.
+    /// Hides the bar and refills it to MaxHp.
     /// </summary>
     public void DesHp()
     {
         gameObject.SetActive(false);
-        NowHp = 65;
+        NowHp = MaxHp;
     }
 }

@@ -102,8 +102,7 @@ public class SetUpPanelCtrl : SolsaVia.SXUICtrlTemplate<SetUpPanel>
                 SXEventManager.SP.ExecuteEvent(SXUIEvent.UIHide,m_uivo.UIID);
                 return;
             }
-            LevelVo s1 = SXSingleton<LevelManager>.SP.CurLevelVo;
-            SXSingleton<EXUserDataManager>.SP.ChangeLevelDataAnswer(s1.ID);
+            SXSingleton<EXUserDataManager>.SP.ChangeLevelDataAnswer(vo.ID);
             data.IsAnswer = true;
             onShowAnswer();
             SXEventManager.SP.ExecuteEvent(SXUIEvent.UIHide,m_uivo.UIID);

@@ -15,10 +15,10 @@ public class Welcome : MonoBehaviour
         m_SoundToggle.isDisable = SolsaVia.SXSingleton<EXUserDataManager>.SP.IsSound;
         m_SoundToggle.onClick.AddListener(onClickSound);
 
-        // The popup is parented to the first SXCanvasMatch found; if there is none, be[0] throws.
-        var job = GameObject.FindObjectsOfType<SXCanvasMatch>();
-        var be = new List<SXCanvasMatch>();
-        be.AddRange(job);
+        // The popup is parented to the first SXCanvasMatch found; if there is none, canvases[0]
+        // throws.
+        var canvases = new List<SXCanvasMatch>();
+        canvases.AddRange(GameObject.FindObjectsOfType<SXCanvasMatch>());
         List<AchievementCard> ls = new List<AchievementCard>();
         ls.AddRange(GameObject.FindObjectsOfType<AchievementCard>());
         // The achievement popup is added only once, because it is only created if no
@@ -26,7 +26,7 @@ public class Welcome : MonoBehaviour
         if (ls.Count == 0)
         {
             Debug.Log("添加成就弹窗");
-            Instantiate<GameObject>(Resources.Load<GameObject>("AchievementLayout"), be[0].transform);
+            Instantiate<GameObject>(Resources.Load<GameObject>("AchievementLayout"), canvases[0].transform);
         }
 
     }
