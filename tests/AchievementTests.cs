@@ -4,7 +4,7 @@ using SolsaVia;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3 and 11: the Welcome screen, achievements, stars and the bag background.</summary>
+/// <summary>The Welcome screen, achievements, stars and the bag background.</summary>
 public class AchievementTests : GameTest
 {
     private static GameObject WelcomeScene()

@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 12: the in-level components, run by the engine stand-in's frames.</summary>
+/// <summary>The in-level components, run by the engine stand-in's frames.</summary>
 public class ComponentTests : GameTest
 {
     [Fact]

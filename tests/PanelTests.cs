@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 7 to 10: the game UI, the set-up, tip, answer, bag item and guide panels.</summary>
+/// <summary>The game UI, the set-up, tip, answer, bag item and guide panels.</summary>
 public class PanelTests : GameTest
 {
     [Fact]

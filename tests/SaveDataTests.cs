@@ -2,7 +2,7 @@ using SolsaVia;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: the save, and how clearing levels opens more in each EXConfig mode.</summary>
+/// <summary>The save, and how clearing levels opens more in each EXConfig mode.</summary>
 public class SaveDataTests : GameTest
 {
     /// <summary>Launch's order (configs, then the save), with the level mode set once EXConfig has loaded.</summary>

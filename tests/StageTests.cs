@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-/// <summary>Jobs 5 and 6: the stage scene, entering a level, and the level's end.</summary>
+/// <summary>The stage scene, entering a level, and the level's end.</summary>
 public class StageTests : GameTest
 {
     [Fact]

@@ -4,7 +4,7 @@ using SXPluginSDK;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1, 2 and 13: start-up, the first and later starts, the SDK start.</summary>
+/// <summary>Start-up, the first and later starts, the SDK start.</summary>
 public class StartTests : GameTest
 {
     [Fact]
